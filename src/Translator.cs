@@ -34,6 +34,7 @@ namespace LanguageService.Windows.Forms
                     Translate(c.Controls);
                     if (c.ContextMenuStrip != null)
                         Translate(c.ContextMenuStrip.Items);
+                    Translate(c.ContextMenu?.MenuItems);
                 }
                 // ListView groups and columns are not in Controls, so the recursion above never
                 // reaches them.
@@ -91,7 +92,7 @@ namespace LanguageService.Windows.Forms
         }
 
         /// <summary>
-        /// Items are rebuilt rather than edited in place; Clear resets the current selection, and
+        /// Items are rebuilt rather than edited in place; the selected index is kept, and
         /// non-string items are kept as the same objects in their original order.
         /// </summary>
         static void Translate(ComboBox comboBox, ComboBox.ObjectCollection items)
@@ -102,8 +103,10 @@ namespace LanguageService.Windows.Forms
                 string itemString = items[i] as string;
                 translatedItems.Add(itemString != null ? Lng.Elem(itemString, 0) : items[i]);
             }
+            int selectedIndex = comboBox.SelectedIndex;
             comboBox.Items.Clear();
             comboBox.Items.AddRange(translatedItems.ToArray());
+            comboBox.SelectedIndex = selectedIndex;
         }
 
         public static void Translate(ToolStripItemCollection toolStripItems)
