@@ -48,11 +48,11 @@ namespace LanguageService.Windows.Forms
                     foreach (var node in treeView.Nodes)
                         Translate((TreeNode)node);
                 }
-                if (control is MenuStrip menuStrip)
+                if (control is ToolStrip toolStrip && !(control is ContextMenuStrip))
                 {
-                    Translate(menuStrip.Items);
+                    Translate(toolStrip.Items);
                 }
-                if (control is ComboBox comboBox)
+                if (control is ComboBox comboBox && comboBox.DataSource == null)
                 {
                     Translate(comboBox, comboBox.Items);
                 }
@@ -115,7 +115,7 @@ namespace LanguageService.Windows.Forms
             {
                 // Separators and other items are also passed through Lng.Elem.
                 toolStripItem.Text = Lng.Elem(toolStripItem.Text, 0);
-                if (toolStripItem is ToolStripMenuItem toolStripMenu)
+                if (toolStripItem is ToolStripDropDownItem toolStripMenu)
                     Translate(toolStripMenu.DropDownItems);
             }
         }

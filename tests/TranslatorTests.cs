@@ -22,17 +22,20 @@ public class TranslatorTests
         panel.Controls.Add(button);
         var menu = new MenuStrip();
         ((ToolStripMenuItem)menu.Items.Add("File")).DropDownItems.Add("Open");
+        var status = new StatusStrip();
+        status.Items.Add("Save");
         object number = 42;
         var combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
         combo.Items.AddRange(new[] { "Open", number, "Save" });
         combo.SelectedIndex = 2;
+        var bound = new ComboBox { BindingContext = new BindingContext(), DataSource = new[] { "Open" } };
         var list = new ListView();
         list.Columns.Add("File");
         list.Groups.Add(new ListViewGroup("Documents"));
         var tree = new TreeView();
         tree.Nodes.Add("Documents").Nodes.Add("File");
         var form = new Form { Text = "Main window" };
-        form.Controls.AddRange(new Control[] { panel, menu, combo, list, tree });
+        form.Controls.AddRange(new Control[] { panel, menu, status, combo, bound, list, tree });
 
         Translator.Translate(form);
 
@@ -42,9 +45,11 @@ public class TranslatorTests
         Assert.Equal("Bearbeiten", button.ContextMenu.MenuItems[0].Text);
         Assert.Equal("Kopieren", button.ContextMenu.MenuItems[0].MenuItems[0].Text);
         Assert.Equal("Öffnen", ((ToolStripMenuItem)menu.Items[0]).DropDownItems[0].Text);
+        Assert.Equal("Speichern", status.Items[0].Text);
         Assert.Equal(2, combo.SelectedIndex);
         Assert.Equal("Speichern", combo.Text);
         Assert.Same(number, combo.Items[1]);
+        Assert.Equal("Open", bound.Items[0]);
         Assert.Equal("Datei", list.Columns[0].Text);
         Assert.Equal("Dokumente", list.Groups[0].Header);
         Assert.Equal("Datei", tree.Nodes[0].Nodes[0].Text);
@@ -65,7 +70,7 @@ public class TranslatorTests
     [Fact]
     public void TranslatesToolStripItems()
     {
-        var file = new ToolStripMenuItem("File");
+        var file = new ToolStripDropDownButton("File");
         file.DropDownItems.Add("Close");
         var items = new ToolStrip().Items;
         items.AddRange(new ToolStripItem[] { file, new ToolStripSeparator() });
