@@ -45,8 +45,8 @@ namespace LanguageService.Windows.Forms
                 }
                 if (control is TreeView treeView)
                 {
-                    foreach (var node in treeView.Nodes)
-                        Translate((TreeNode)node);
+                    foreach (TreeNode node in treeView.Nodes)
+                        Translate(node);
                 }
                 if (control is ToolStrip toolStrip && !(control is ContextMenuStrip))
                 {
@@ -75,8 +75,8 @@ namespace LanguageService.Windows.Forms
         /// </summary>
         static void Translate(TreeNode node)
         {
-            foreach (var n in node.Nodes)
-                Translate((TreeNode)n);
+            foreach (TreeNode n in node.Nodes)
+                Translate(n);
             node.Text = Lng.Elem(node.Text, 0);
         }
 
