@@ -115,8 +115,8 @@ namespace LanguageService.Windows.Forms
             {
                 // Separators and other items are also passed through Lng.Elem.
                 toolStripItem.Text = Lng.Elem(toolStripItem.Text, 0);
-                if (toolStripItem is ToolStripDropDownItem toolStripMenu)
-                    Translate(toolStripMenu.DropDownItems);
+                if (toolStripItem is ToolStripDropDownItem toolStripDropDownItem)
+                    Translate(toolStripDropDownItem.DropDownItems);
             }
         }
     }
